@@ -14,8 +14,8 @@ namespace SystemInfoFxControls
     public partial class SIInstalledPrograms : DockPanel
     {
         /// <summary>
-        /// Panel for installed programs; labels come from resources, no program data is loaded
-        /// here.
+        /// Panel for installed programs; labels come from resources, and the program list is
+        /// filled from WMI when the list has loaded.
         /// </summary>
         public SIInstalledPrograms()
         {
@@ -50,10 +50,21 @@ namespace SystemInfoFxControls
          }
 
         /// <summary>
-        /// Empty handler kept so the list's Loaded event in markup can bind.
+        /// Fills the program list with the installed products read from WMI.
         /// </summary>
         public void lbxLoaded(object sender, RoutedEventArgs e)
         {
+            try
+            {
+                XmlDocument x = new XmlDocument();
+                x.LoadXml("<CIM>" + GetProgramsWmi(new string[0]) + "</CIM>");
+
+                XmlDataProvider xDict = this.FindResource("SI_SoftwareInfo") as XmlDataProvider;
+                xDict.Document = x;
+            }
+            catch
+            {
+            }
         }
 
         public void doPrint(object sender, RoutedEventArgs e)
