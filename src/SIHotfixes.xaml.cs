@@ -68,18 +68,29 @@ namespace SystemInfoFxControls
 
         public void getStart(object sender, RoutedEventArgs e)
         {
-            //try run help on basics            
-            String strCpl = "mshelp://windows/?id=d360ec81-0dd6-480f-a180-746dc6a12f00";
-            // Not wrapped in try, so a help pane failure reaches the caller.
-            HxHelpPaneClass hc = new HxHelpPaneClass();
-            hc.DisplayTask(strCpl);
+            try
+            {
+                //try run help on basics            
+                String strCpl = "mshelp://windows/?id=d360ec81-0dd6-480f-a180-746dc6a12f00";
+                HxHelpPaneClass hc = new HxHelpPaneClass();
+                hc.DisplayTask(strCpl);
+            }
+            catch
+            {
+            }
         }
         public void getRunning(object sender, RoutedEventArgs e)
         {
-            //try run help for now            
-            String strCpl = "mshelp://windows/?id=d360ec81-0dd6-480f-a180-746dc6a12f00";
-            HxHelpPaneClass hc = new HxHelpPaneClass();
-            hc.DisplayTask(strCpl);
+            try
+            {
+                //try run help for now            
+                String strCpl = "mshelp://windows/?id=d360ec81-0dd6-480f-a180-746dc6a12f00";
+                HxHelpPaneClass hc = new HxHelpPaneClass();
+                hc.DisplayTask(strCpl);
+            }
+            catch
+            {
+            }
         }
         public void getInstalled(object sender, RoutedEventArgs e)
         {

@@ -154,9 +154,8 @@ namespace SystemInfoFxControls
                     if (mo["SystemComponent"] != null)
                     {
                         {
-                            // A product missing DisplayName, Publisher or DisplayVersion throws,
-                            // and the whole list becomes empty.
-                            strDisplayName = mo["DisplayName"].ToString();
+                            // A missing DisplayName, Publisher or DisplayVersion is read as "".
+                            strDisplayName = Convert.ToString(mo["DisplayName"]);
                             bool duplicate = false;
                             foreach (string s in displayNames)
                             {
@@ -167,9 +166,9 @@ namespace SystemInfoFxControls
                             if (duplicate)
                                 continue;
 
-                            strMfg = mo["Publisher"].ToString();
+                            strMfg = Convert.ToString(mo["Publisher"]);
 
-                            strVer = mo["DisplayVersion"].ToString();
+                            strVer = Convert.ToString(mo["DisplayVersion"]);
 
                             // Values are HTML-encoded so characters like & and < do not break the
                             // XML.

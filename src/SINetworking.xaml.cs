@@ -105,8 +105,8 @@ namespace SystemInfoFxControls
                         ni.NetworkInterfaceType != NetworkInterfaceType.Tunnel)
                     {
                         //build the xml component of the network adapter
-                        tmp = "<PROPERTY NAME=\"Name\" TYPE=\"string\"><VALUE>" + ni.Name + "</VALUE></PROPERTY>";
-                        tmp += "<PROPERTY NAME=\"Description\" TYPE=\"string\"><VALUE>" + ni.Description + "</VALUE></PROPERTY>";
+                        tmp = "<PROPERTY NAME=\"Name\" TYPE=\"string\"><VALUE>" + System.Web.HttpUtility.HtmlEncode(ni.Name) + "</VALUE></PROPERTY>";
+                        tmp += "<PROPERTY NAME=\"Description\" TYPE=\"string\"><VALUE>" + System.Web.HttpUtility.HtmlEncode(ni.Description) + "</VALUE></PROPERTY>";
                         // Enum values are written by name, e.g. "Ethernet", "Up".
                         tmp += "<PROPERTY NAME=\"NetworkInterfaceType\" TYPE=\"string\"><VALUE>" + ni.NetworkInterfaceType.ToString() + "</VALUE></PROPERTY>";
                         // Speed is in bits per second as reported by .NET.

@@ -16,24 +16,32 @@ namespace SystemInfoFxControls
             this.InitializeComponent();
         }
 
-        /// <summary>
-        /// Unlike the other launchers here, the help calls are not wrapped, so a COM failure
-        /// propagates to the caller.
-        /// </summary>
         public void getStart(object sender, RoutedEventArgs e)
         {
-            //try run help on basics            
-            String strCpl = "mshelp://windows/?id=d360ec81-0dd6-480f-a180-746dc6a12f00";
-            HxHelpPaneClass hc = new HxHelpPaneClass();
-            hc.DisplayTask(strCpl);
+            try
+            {
+                //try run help on basics            
+                String strCpl = "mshelp://windows/?id=d360ec81-0dd6-480f-a180-746dc6a12f00";
+                HxHelpPaneClass hc = new HxHelpPaneClass();
+                hc.DisplayTask(strCpl);
+            }
+            catch
+            {
+            }
         }
         public void getRunning(object sender, RoutedEventArgs e)
         {
-            //try run help for now            
-            String strCpl = "mshelp://windows/?id=d360ec81-0dd6-480f-a180-746dc6a12f00";
-            HxHelpPaneClass hc = new HxHelpPaneClass();
-            // Opens the same help topic as getStart.
-            hc.DisplayTask(strCpl);
+            try
+            {
+                //try run help for now            
+                String strCpl = "mshelp://windows/?id=d360ec81-0dd6-480f-a180-746dc6a12f00";
+                HxHelpPaneClass hc = new HxHelpPaneClass();
+                // Opens the same help topic as getStart.
+                hc.DisplayTask(strCpl);
+            }
+            catch
+            {
+            }
         }
         public void getInstalled(object sender, RoutedEventArgs e)
         {
