@@ -1,5 +1,4 @@
 using System;
-using System.Threading;
 
 namespace SystemInfoFxControls
 {
@@ -29,7 +28,6 @@ namespace SystemInfoFxControls
         {
             try
             {
-                Thread thread = Thread.CurrentThread;
                 System.Globalization.CultureInfo currCultureInfo = System.Globalization.CultureInfo.CurrentUICulture;
                 // The name is lowercased first, so the region checks below compare against
                 // lowercase forms such as "pt-br" and "zh-tw".
