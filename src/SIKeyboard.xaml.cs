@@ -72,7 +72,7 @@ namespace SystemInfoFxControls
             pd.PageRangeSelection = PageRangeSelection.AllPages;
             pd.UserPageRangeEnabled = true;
             // Only the dialog is shown; the result is never used and nothing is sent to a printer.
-            Nullable<Boolean> result = pd.ShowDialog();
+            pd.ShowDialog();
         }
     }
 }

@@ -72,7 +72,7 @@ namespace SystemInfoFxControls
             dlg.PageRangeSelection = PageRangeSelection.AllPages;
             dlg.UserPageRangeEnabled = true;
             // Only the dialog is shown; the result is never used and nothing is sent to a printer.
-            Nullable<Boolean> result = dlg.ShowDialog();
+            dlg.ShowDialog();
         }
         public void PerfMon(object sender, RoutedEventArgs e)
         {
