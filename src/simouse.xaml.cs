@@ -72,15 +72,15 @@ namespace SystemInfoFxControls
                 // WMI query
                 ManagementObjectSearcher searcher = new ManagementObjectSearcher("Select * from Win32_PointingDevice");
 
-                foreach (ManagementObject wmi_HD in searcher.Get())
+                foreach (ManagementObject wmi_Device in searcher.Get())
                 {
                     // get the mouse name
-                    if (wmi_HD["Name"] != null)
-                        strMouseName = strMouseName + wmi_HD["Name"].ToString();
+                    if (wmi_Device["Name"] != null)
+                        strMouseName = strMouseName + wmi_Device["Name"].ToString();
 
                     // get the number of mouse buttons
-                    if (wmi_HD["NumberOfButtons"] != null)
-                        strMouseButtons = strMouseButtons + wmi_HD["NumberOfButtons"].ToString();
+                    if (wmi_Device["NumberOfButtons"] != null)
+                        strMouseButtons = strMouseButtons + wmi_Device["NumberOfButtons"].ToString();
                 }
                 // This is not reached if enumeration throws.
                 searcher.Dispose();
